@@ -1,0 +1,7 @@
+namespace H3.Logging
+{
+    public interface ILogger
+    {
+        void Log(string source, string message);
+    }
+}

@@ -1,0 +1,7 @@
+namespace IXNOVIA.Search.Filter.Result
+{
+  public interface IFilterResult
+  {
+    IFilter GetFilter();
+  }
+}
