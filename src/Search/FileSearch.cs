@@ -80,9 +80,6 @@ namespace IXNOVIA.Search
 
         foreach (var file in files)
         {
-          if (_stop)
-            return;
-
           _currentFile = file.FullName;
           Form.OnStatusChanged(file.FullName);
 
@@ -96,6 +93,8 @@ namespace IXNOVIA.Search
           {
             Form.GetLogger().Log("FileSearch", file.FullName + ": " + ex.Message);
           }
+          if (_stop)
+            return;
 
           bool skipped = _contentFilter != null && _contentFilter.Skipped;
           if (result.RequiredInspectionOfFile)
