@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using H3.GUI;
-using IXNOVIA;
 using IXNOVIA.Search;
 using Xunit;
 
