@@ -43,8 +43,21 @@ namespace IXNOVIA.Tests
         private ResultForm Run(params string[] args)
         {
             Start(args);
-            Pump(() => (_search.Thread.ThreadState & System.Threading.ThreadState.Stopped) != 0);
+            WaitForEnd();
             return _search.Form;
+        }
+
+        private void WaitForEnd()
+        {
+            Pump(() => (_search.Thread.ThreadState & System.Threading.ThreadState.Stopped) != 0);
+        }
+
+        // Starts a search whose big file holds the term at its end, and waits until it is being read.
+        private void StartOnBigFile()
+        {
+            string big = WriteBigFile();
+            Start("needle");
+            Pump(() => StatusItem("statusStrip1", "filenameLabel").Text == big);
         }
 
         private static void Pump(Func<bool> until)
@@ -170,9 +183,7 @@ namespace IXNOVIA.Tests
         [Fact]
         public void SkipThisFileLeavesTheShownFileOut()
         {
-            string big = WriteBigFile();
-            Start("needle");
-            Pump(() => StatusItem("statusStrip1", "filenameLabel").Text == big);
+            StartOnBigFile();
 
             ((ToolStripSplitButton)StatusItem("statusStrip1", "stripButton")).PerformButtonClick();
             Pump(() => _search.Form.Text.Contains("files found"));
@@ -256,14 +267,12 @@ namespace IXNOVIA.Tests
         [Fact]
         public void ClosingTheWindowDuringASearchStopsIt()
         {
-            string big = WriteBigFile();
-            Start("needle");
-            Pump(() => StatusItem("statusStrip1", "filenameLabel").Text == big);
+            StartOnBigFile();
             StatusItem("statusStrip2", "viewLogLabel").PerformClick();
             LogForm log = Application.OpenForms.OfType<LogForm>().Single(f => f.Visible);
 
             _search.Form.Close();
-            Pump(() => (_search.Thread.ThreadState & System.Threading.ThreadState.Stopped) != 0);
+            WaitForEnd();
 
             // Nothing tried to reach the closed window.
             Assert.Empty(((ListView)log.Controls.Find("listView", true)[0]).Items);
