@@ -473,7 +473,8 @@ namespace IXNOVIA
                 else
                     filePathsForClipboard += "\r\n" + filteredFile.file.FullName;
             }
-            Clipboard.SetText(filePathsForClipboard);
+            if (filePathsForClipboard.Length > 0)
+                Clipboard.SetText(filePathsForClipboard);
         }
 
         private void logLink_Click(object sender, EventArgs e)

@@ -209,6 +209,10 @@ namespace IXNOVIA.Tests
             string[] paths = List.SelectedItems.Cast<ListViewItem>().Select(i => ((FilteredFile)i.Tag).file.FullName).ToArray();
             Assert.Equal(2, paths.Length);
             Assert.Equal(string.Join("\r\n", paths), Clipboard.GetText());
+
+            List.SelectedItems.Clear();
+            menu["copyFilePathsToolStripMenuItem"].PerformClick();
+            Assert.Equal(string.Join("\r\n", paths), Clipboard.GetText());
         }
 
         [Fact]
