@@ -8,7 +8,7 @@ namespace IXNOVIA.Search.Filter.Result
 
     public IEnumerator<IFilterResult> GetEnumerator()
     {
-      return (IEnumerator<IFilterResult>) _filterResults.GetEnumerator();
+      return _filterResults.GetEnumerator();
     }
 
     public IFilterResult GetItem(int index)
@@ -23,7 +23,7 @@ namespace IXNOVIA.Search.Filter.Result
 
     public int Count => _filterResults.Count;
 
-      public void Add(IFilterResult filterResult)
+    public void Add(IFilterResult filterResult)
     {
       _filterResults.Add(filterResult);
     }
