@@ -41,7 +41,6 @@ namespace IXNOVIA
             set
             {
                 _searchTerm = value;
-                searchTermLabel.Text = value;
                 searchTermLabel.Text = "";
 
                 if (_searchTerm.Length > 0)
@@ -311,9 +310,9 @@ namespace IXNOVIA
                 textbox.Select(startIndex, lookingFor.Length);
 
                 // Change the color of the selection
-                textbox.SelectionColor = Color.FromArgb(255, 0, 0);
+                textbox.SelectionColor = Color.Red;
 
-                textbox.SelectionBackColor = Color.FromArgb(255, 255, 0);
+                textbox.SelectionBackColor = Color.Yellow;
             }
         }
 
@@ -337,9 +336,7 @@ namespace IXNOVIA
             
         }
 
-        private void
-            listView1_ItemSelectionChanged_1(object sender,
-                ListViewItemSelectionChangedEventArgs e)
+        private void listView1_ItemSelectionChanged_1(object sender, ListViewItemSelectionChangedEventArgs e)
         {
             if (e.IsSelected == false)
                 return;
@@ -366,7 +363,7 @@ namespace IXNOVIA
                         foreach (string foundLine in foundLines)
                         {
                             string readableString = foundLine.Replace("\0", "");
-                            readableString = StripUnreadableCharacters(foundLine);
+                            readableString = StripUnreadableCharacters(readableString);
                             sb.Append(readableString + "\n");
                         }
                         sb.Append("\n_____________________________________________________________________\n\n");

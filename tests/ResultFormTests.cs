@@ -163,7 +163,7 @@ namespace IXNOVIA.Tests
             var text = (RichTextBox)_search.Form.Controls.Find("richTextBox1", true)[0];
             Assert.StartsWith("x\nNEEDLE twice needle\n\n____", text.Text);
             text.Select(text.Text.LastIndexOf("needle"), 6);
-            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), text.SelectionColor.ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), text.SelectionColor.ToArgb());
         }
 
         [Fact]
